@@ -70,7 +70,7 @@ namespace MonkeyJumpscare
                     // Volume is the slider's 0–100 value scaled to 0–1, so the default 50 plays at
                     // 0.5. The sound always goes through the first camera's microphone, whichever
                     // camera matched.
-                    self.room.game.cameras[0].virtualMicrophone.PlaySound(Monkey_Jumpscare, 0.0f, (float)options.volume.Value / 100.0f, 1.0f);
+                    self.room.game.cameras[0].virtualMicrophone.PlaySound(Monkey_Jumpscare, 0.0f, options.volume.Value / 100.0f, 1.0f);
                     // Every camera's HUD gets its image restarted, not only the matching one. The
                     // inner break stops at the first Monkey part in each HUD.
                     foreach (RoomCamera cam2 in newRoom.game.cameras)
