@@ -75,9 +75,9 @@ namespace MonkeyJumpscare
                     // inner break stops at the first Monkey part in each HUD.
                     foreach (RoomCamera cam2 in newRoom.game.cameras)
                         foreach (HudPart part in cam2.hud.parts)
-                            if (part is Monkey)
+                            if (part is Monkey monkey)
                             {
-                                (part as Monkey).fade = 1f;
+                                monkey.fade = 1f;
                                 break;
                             }
                     // Stops after the first matching camera, so one room entry plays the sound
