@@ -12,15 +12,15 @@ namespace MonkeyJumpscare
         public Monkey(HUD.HUD hud, FContainer container) : base(hud)
         {
             this.container = container;
-            Vector2 v = hud.rainWorld.options.ScreenSize;
+            Vector2 screenSize = hud.rainWorld.options.ScreenSize;
 
             // Centred on screen at 1.5x scale and hidden (alpha 0) until fade is raised.
             monkey = new FSprite("monkeyjumpscare", true);
             monkey.color = Color.white;
             monkey.scaleX = 1.5f;
             monkey.scaleY = 1.5f;
-            monkey.x = v.x / 2f;
-            monkey.y = v.y / 2f;
+            monkey.x = screenSize.x / 2f;
+            monkey.y = screenSize.y / 2f;
             monkey.alpha = 0f;
             fade = 0f;
 
